@@ -1,0 +1,7 @@
+namespace LegacySystem
+{
+	//
+	// Summary:
+	//     Represents the method that executes on a thread.
+	public delegate void ThreadStart();
+}
