@@ -114,8 +114,8 @@ public class LevelData : MonoBehaviour
 			// iCurrentLevel has changed since then, the wrong entries are decremented.
 			DeactivateObstacles(CakeFactory.iCurrentLevel);
 			SetupLevel(CakeFactory.iCurrentLevel);
-			VehicleController.crash = false;
-			VehicleController.crashed = false;
+			Motorcycle_Controller.crash = false;
+			Motorcycle_Controller.crashed = false;
 			touchZone.ResetAll();
 			fireworksStarter.StopFireworks();
 		}
@@ -882,7 +882,7 @@ public class LevelData : MonoBehaviour
 		tTruck = goPlayer.transform;
 		// Control stays off after setup. Whatever enables control afterward has to turn it on
 		// again.
-		VehicleController.isControllable = false;
+		Motorcycle_Controller.isControllable = false;
 		cakeFactory.ResetStarsAndStuff();
 
 		// Each case sets the start and end ramps, the finish point, the rider spawn, the
@@ -1191,8 +1191,8 @@ public class LevelData : MonoBehaviour
 		// The previous level is recorded only after setup, so the next load tears down exactly
 		// what was just placed.
 		CakeFactory.iPreviousLevel = CakeFactory.iCurrentLevel;
-		VehicleController.crash = false;
-		VehicleController.crashed = false;
+		Motorcycle_Controller.crash = false;
+		Motorcycle_Controller.crashed = false;
 
 		// Levels are shown as two digits counting from 1, so index 0 displays "01" and index 9
 		// displays "10".

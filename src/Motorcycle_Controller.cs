@@ -309,6 +309,7 @@ public class Motorcycle_Controller : MonoBehaviour
 
 		// Pitch falls by twice the frame time each frame, kept within 0.5 to 1.8.
 		pitch = Mathf.Clamp( ( pitch - (Time.deltaTime * 2)), 0.5f, 1.8f );
+		audioSource.pitch = pitch;
 
 		// Touching down with a stunt still running counts as a crash.
 		if( bStuntOn && !inAir )
@@ -472,9 +473,22 @@ public class Motorcycle_Controller : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Plays the stunt on the rider and holds it. A stunt still on at its end, not ended by a landing
+	/// or a crash, pays 100 and shows its popup: Christ, Superman or Sidekick for stunt 1, 2, 3.
+	/// </summary>
 	System.Collections.IEnumerator StuntAnimation( string stuntIn, string stuntOut, int stuntNum )
 	{
-		yield return null;
+		riderAnimation.Play( stuntIn );
+		yield return new WaitForSeconds( fStuntHoldTime );
+		riderAnimation.Play( stuntOut );
+
+		if( bStuntOn )
+		{
+			cakeFactory.IncrementCurrentScore( 100 );
+			cakeFactory.ActivatePopup( (int)Popups.Christ + stuntNum - 1 );
+			bStuntOn = false;
+		}
 	}
 
 	Transform tCameraTarget;
@@ -482,6 +496,8 @@ public class Motorcycle_Controller : MonoBehaviour
 	public GameObject tailLight;
 	public GameObject exhaust;
 	public GameObject barrel;
+	public Animation riderAnimation;
+	public float fStuntHoldTime = 1f;
 	float killTimer;
 	bool killPlayer, killedPlayer;
 }

@@ -285,19 +285,19 @@ public class TouchZone : MonoBehaviour{
     /// </summary>
     public void ClickStunt1()
     {
-        if(VehicleController.isControllable)
+        if(Motorcycle_Controller.isControllable)
             bStunt1 = true;
     }
 
     public void ClickStunt2()
     {
-        if (VehicleController.isControllable)
+        if (Motorcycle_Controller.isControllable)
             bStunt2 = true;
     }
 
     public void ClickStunt3()
     {
-        if (VehicleController.isControllable)
+        if (Motorcycle_Controller.isControllable)
             bStunt3 = true;
     }
 
