@@ -88,7 +88,7 @@ namespace UnityEngine
 			return Components<Behaviour>().FindAll( b => !b.bStarted );
 		}
 
-		static List<T> Components<T>() where T : Component
+		internal static List<T> Components<T>() where T : Component
 		{
 			List<T> found = new List<T>();
 			foreach( GameObject go in scene.ToArray() )
@@ -209,7 +209,8 @@ namespace UnityEngine
 			if( parent != null ) return go;
 			foreach( object copy in copies.Values )
 			{
-				for( Type type = copy.GetType(); type != typeof( Behaviour ) && type != typeof( Component ) && type != typeof( GameObject ); type = type.BaseType )
+				if( !( copy is Behaviour ) ) continue;
+				for( Type type = copy.GetType(); type != typeof( Behaviour ); type = type.BaseType )
 				{
 					foreach( FieldInfo field in type.GetFields( BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly ) )
 					{

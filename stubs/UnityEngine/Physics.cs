@@ -91,9 +91,8 @@ namespace UnityEngine
 		{
 			hitInfo = new RaycastHit { distance = maxDistance };
 			Vector3 v3Direction = direction.normalized;
-			foreach( Collider collider in Engine.scene.ConvertAll( go => go.GetComponent<Collider>() ) )
+			foreach( Collider collider in Engine.Components<Collider>() )
 			{
-				if( collider == null || !collider.gameObject.activeInHierarchy ) continue;
 				Bounds box = collider.bounds;
 				float fEnter = float.MinValue, fExit = float.MaxValue;
 				for( int i = 0; i < 3; i++ )
