@@ -136,8 +136,7 @@ namespace UnityEngine
 				Vector3 v3Position = position;
 				Quaternion qRotation = rotation;
 				if( tParent != null ) tParent.children.Remove( this );
-				tParent = value;
-				if( tParent != null ) tParent.children.Add( this );
+				SetParentOnly( value );
 				position = v3Position;
 				rotation = qRotation;
 			}
