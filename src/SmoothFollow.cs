@@ -29,7 +29,7 @@ public class SmoothFollow : MonoBehaviour
 
 		transform.position = target.position;
 		transform.position -= currentRotation * Vector3.forward * distance;
-		transform.position = new Vector3( transform.position.x, wantedHeight, transform.position.z );
+		transform.position = new Vector3( transform.position.x, currentHeight, transform.position.z );
 		transform.LookAt( target );
 	}
 }

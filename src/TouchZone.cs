@@ -95,8 +95,6 @@ public class TouchZone : MonoBehaviour{
         y8sites[4] = "portal-four.example";
         y8sites[5] = "file:///E:/S";
 
-        // CheckForURL matches against the full absoluteURL, not the trimmed host, so a site name
-        // anywhere in the path or query also counts as a match.
         isY8 = CheckForURL();
 
         menuState = MenuState.MainMenu;
@@ -170,7 +168,14 @@ public class TouchZone : MonoBehaviour{
             switch(menuState)
             {
                 case MenuState.Instructions:
-                    CloseInstructions();
+                    if (instructionsPlay.activeSelf)
+                    {
+                        PlayInstructions();
+                    }
+                    else
+                    {
+                        CloseInstructions();
+                    }
                     break;
                 case MenuState.PlayerSelection:
                     ClickHome();
@@ -799,15 +804,15 @@ public class TouchZone : MonoBehaviour{
     }
 
     /// <summary>
-    /// True if any known portal string occurs anywhere in absoluteURL. It is used to turn off the
-    /// TELMERIA logo.
+    /// True if the trimmed host is a known portal or one of its subdomains, or absoluteURL begins
+    /// with a known local path. It is used to turn off the TELMERIA logo.
     /// </summary>
     private bool CheckForURL()
     {
         
         for (int i = 0; i < y8sites.Length; i++)
         {
-            if(Application.absoluteURL.Contains(y8sites[i]))
+            if(Y8Logo.domainName == y8sites[i] || Y8Logo.domainName.EndsWith("." + y8sites[i]) || Application.absoluteURL.StartsWith(y8sites[i]))
             {
                 return true;
             }

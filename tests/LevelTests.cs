@@ -22,6 +22,10 @@ public class LevelTests
 		Assert.Contains( "obstacles: Car (-38.5, 1), Car (-32.78, 1), Car (-27.06, 1), Car (-21.34, 1), Car (-15.62, 1), Car (-9.9, 1), Car (-4.18, 1), Star (19.7, 2.5), Star (-46, 4), Star (-17, 13.5)\n", screens[3] );
 		Assert.Contains( "panels: InGame (level 01, score 0, money 0)", screens[4] );
 		Assert.Contains( "panels: InGame (level 01", screens[^1] );
+
+		screens = Game.Run( "PlayLocal", "ClickPlayFromPlayerSelection", "SelectLevel 0", "tap Escape" );
+		Assert.Contains( "panels: InGame (level 01, score 0, money 0)", screens[^1] );
+		Assert.Contains( "time scale: 1,", screens[^1] );
 	}
 
 	[Fact]
@@ -35,13 +39,15 @@ public class LevelTests
 	[Fact]
 	public void TheCameraFliesFromTheFinishToTheRiderThenTheFirstAccelerateHandsTheBikeOver()
 	{
-		string[] screens = Game.Run( Game.Then( Game.LevelOne, "press UpArrow", "release UpArrow", "wait 3", "press UpArrow" ) );
+		string[] screens = Game.Run( Game.Then( Game.LevelOne, "press UpArrow", "release UpArrow", "wait 3", "press UpArrow", "place -70 20", "wait 3" ) );
 		Assert.Contains( "following CameraLust", screens[4] );
 		Assert.DoesNotContain( "controllable", screens[5] );
 		Assert.Contains( "ready", screens[7] );
-		Assert.Contains( "camera: at (-80, 7) following CameraLust", screens[7] );
+		Assert.Contains( "camera: at (-80, 6.71) following CameraLust", screens[7] );
 		Assert.Contains( "controllable", screens[8] );
 		Assert.Contains( "following CameraTarget", screens[8] );
+		Assert.Contains( "camera: at (-70, 2.06) following CameraTarget", screens[9] );
+		Assert.Contains( "camera: at (-70, 25.95) following CameraTarget", screens[10] );
 	}
 
 	[Fact]

@@ -38,7 +38,7 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 		public Transform transform;
-		internal bool activeSelf = true;
+		public bool activeSelf { get; internal set; } = true;
 		internal List<Component> components = new List<Component>();
 
 		public GameObject( string name )
