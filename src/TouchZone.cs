@@ -226,11 +226,11 @@ public class TouchZone : MonoBehaviour{
         gameCompleteMenu.gameObject.SetActive(false);
         mainMenu.gameObject.SetActive(false);
         settingsMenu.gameObject.SetActive(false);
-        soundControl.Stop_BikeSounds(2);
-        soundControl.Stop_BikeSounds(4);
-        soundControl.Stop_BikeSounds(1);
-        soundControl.Stop_OtherSounds(1);
-        soundControl.Stop_OtherSounds(2);
+        soundControl.Stop_BikeSounds((int)BikeSounds.BikeMove);
+        soundControl.Stop_BikeSounds((int)BikeSounds.BikeLeave);
+        soundControl.Stop_BikeSounds((int)BikeSounds.BikeIdle);
+        soundControl.Stop_OtherSounds((int)OtherSounds.Crash);
+        soundControl.Stop_OtherSounds((int)OtherSounds.Cheer);
     }
 
     /// <summary>
@@ -345,10 +345,10 @@ public class TouchZone : MonoBehaviour{
         StartMenuAnimation();
 
         soundControl.Play_Music_Menu();
-        soundControl.Stop_BikeSounds(2);
-        soundControl.Stop_BikeSounds(4);
-        soundControl.Stop_BikeSounds(1);
-        soundControl.bikeSounds[1].volume = 0f;
+        soundControl.Stop_BikeSounds((int)BikeSounds.BikeMove);
+        soundControl.Stop_BikeSounds((int)BikeSounds.BikeLeave);
+        soundControl.Stop_BikeSounds((int)BikeSounds.BikeIdle);
+        soundControl.bikeSounds[(int)BikeSounds.BikeIdle].volume = 0f;
 
         // Cancels any pending MenuSwitchWait, so a delayed fail or complete screen cannot pop up
         // over the main menu.
@@ -387,7 +387,7 @@ public class TouchZone : MonoBehaviour{
         DisableAllMenu();
         inGame.gameObject.SetActive(true);
         menuState = MenuState.InGame;
-        soundControl.Play_BikeSounds(1);
+        soundControl.Play_BikeSounds((int)BikeSounds.BikeIdle);
         soundControl.gameBGM.volume = SoundControl.fMusicLevel / 4f;
         if (!CameraTarget.bDisableGameBGM)
         {
@@ -432,7 +432,7 @@ public class TouchZone : MonoBehaviour{
 
         menuState = MenuState.PlayerSelection;
 
-        soundControl.bikeSounds[1].volume = SoundControl.fSoundLevel;
+        soundControl.bikeSounds[(int)BikeSounds.BikeIdle].volume = SoundControl.fSoundLevel;
     }
 
     public void PlayLocal()
@@ -480,7 +480,7 @@ public class TouchZone : MonoBehaviour{
 
         menuState = MenuState.PlayerSelection;
 
-        soundControl.bikeSounds[1].volume = SoundControl.fSoundLevel;
+        soundControl.bikeSounds[(int)BikeSounds.BikeIdle].volume = SoundControl.fSoundLevel;
     }
 
 
@@ -508,7 +508,7 @@ public class TouchZone : MonoBehaviour{
 
         menuState = MenuState.PlayerSelection;
 
-        soundControl.bikeSounds[1].volume = SoundControl.fSoundLevel;
+        soundControl.bikeSounds[(int)BikeSounds.BikeIdle].volume = SoundControl.fSoundLevel;
     }
     public void ClickInstructions()
     {
@@ -535,7 +535,7 @@ public class TouchZone : MonoBehaviour{
             instructionsHome.SetActive(false);
             StartCoroutine(TimeScaleZero());
             bInstructionsDisplayed = true;
-            soundControl.Stop_BikeSounds(1);
+            soundControl.Stop_BikeSounds((int)BikeSounds.BikeIdle);
         }
     }
 
@@ -671,9 +671,9 @@ public class TouchZone : MonoBehaviour{
         crashed.SetActive(true);
         menuState = MenuState.LevelFail;
         CakeFactory.bLevelFail = true;
-        soundControl.Stop_BikeSounds(2);
-        soundControl.Stop_BikeSounds(4);
-        soundControl.Stop_BikeSounds(1);
+        soundControl.Stop_BikeSounds((int)BikeSounds.BikeMove);
+        soundControl.Stop_BikeSounds((int)BikeSounds.BikeLeave);
+        soundControl.Stop_BikeSounds((int)BikeSounds.BikeIdle);
     }
 
     public void DisplayLevelComplete()
@@ -691,9 +691,9 @@ public class TouchZone : MonoBehaviour{
             );
         menuState = MenuState.LevelComplete;
         CakeFactory.bLevelComplete = true;
-        soundControl.Stop_BikeSounds(2);
-        soundControl.Stop_BikeSounds(4);
-        soundControl.Stop_BikeSounds(1);
+        soundControl.Stop_BikeSounds((int)BikeSounds.BikeMove);
+        soundControl.Stop_BikeSounds((int)BikeSounds.BikeLeave);
+        soundControl.Stop_BikeSounds((int)BikeSounds.BikeIdle);
     }
 
     /// <summary>
@@ -749,8 +749,8 @@ public class TouchZone : MonoBehaviour{
         current.SetActive(false);
         next.SetActive(true);
         soundControl.Play_Music_Menu();
-        soundControl.otherSounds[1].volume = SoundControl.fSoundLevel / 7f;
-        soundControl.otherSounds[2].volume = SoundControl.fSoundLevel / 7f;
+        soundControl.otherSounds[(int)OtherSounds.Crash].volume = SoundControl.fSoundLevel / 7f;
+        soundControl.otherSounds[(int)OtherSounds.Cheer].volume = SoundControl.fSoundLevel / 7f;
         CollisionSound.bPlaySound = false;
         soundControl.StopAllSounds();
 
