@@ -301,7 +301,7 @@ public class Motorcycle_Controller : MonoBehaviour
 			soundControl.Stop_BikeSounds((int)BikeSounds.BikeIdle);
 
 			// Incase player has already crashed, destroy the barrel before it hits him
-			if( !killedPlayer && ( bool )barrel.GetComponent<Rigidbody>() )
+			if( !killedPlayer && barrel.GetComponent<Rigidbody>() )
 			{
 				Destroy( barrel );
 			}

@@ -1,11 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using Object = UnityEngine.Object;
-using Random = UnityEngine.Random;
-using IDisposable = System.IDisposable;
 
 /// <summary>
 /// Touch and menu hub. UI buttons set the b* input flags, which other scripts read, and menuState
@@ -96,8 +90,6 @@ public class TouchZone : MonoBehaviour{
         y8sites[5] = "file:///E:/S";
 
         isY8 = CheckForURL();
-
-        menuState = MenuState.MainMenu;
 
         menuState = MenuState.MainMenu;
 
