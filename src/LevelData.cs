@@ -86,11 +86,11 @@ public class LevelData : MonoBehaviour
 
 		tObstacleHolder = GameObject.Find("ObstacleHolder").transform;
 
-		// The type count is fixed at 16 here. The obstacles and iObstaclesCount arrays in the
-		// inspector need at least 16 entries.
-		goObstacles = new GameObject[16][];
-		iActiveObstacleCount = new int[16];
-		for(int i = 0; i < 16; i++){
+		// The type count is fixed at Obstacles.EnumLength here. The obstacles and iObstaclesCount
+		// arrays in the inspector need at least that many entries.
+		goObstacles = new GameObject[(int)Obstacles.EnumLength][];
+		iActiveObstacleCount = new int[(int)Obstacles.EnumLength];
+		for(int i = 0; i < (int)Obstacles.EnumLength; i++){
 			goObstacles[i] = new GameObject[iObstaclesCount[i]];
 		}
 
@@ -150,8 +150,9 @@ public class LevelData : MonoBehaviour
 		v3ObstaclePositions = new Vector3[iMaxLevel][];
 		v3ObstacleRotations = new Vector3[iMaxLevel][];
 
-		// Each level's three arrays share one length. Any slot left unwritten below keeps type 0
-		// at the origin with zero rotation, and it still takes a type-0 pool object.
+		// Each level's three arrays share one length. Any slot left unwritten below keeps type
+		// EmptyCollider at the origin with zero rotation, and it still takes an EmptyCollider pool
+		// object.
 		for(int i = 0; i < iMaxLevel; i++){
 			iObstacleOrder[i] = new int[iObstaclesPerLevel[i]];
 			v3ObstaclePositions[i] = new Vector3[iObstaclesPerLevel[i]];
@@ -159,15 +160,15 @@ public class LevelData : MonoBehaviour
 		}
 
 		for(int i = 0; i < 7; i++){
-			iObstacleOrder[0][i] = 1;
+			iObstacleOrder[0][i] = (int)Obstacles.Car;
 			// The seven entries are spaced 5.72 apart starting at x = -38.5, so entry 6 lands at
 			// -38.5 + 6*5.72 = -4.18.
 			v3ObstaclePositions[0][i] = new Vector3(-38.5f + i*5.72f,1f,0f);
 			v3ObstacleRotations[0][i] = new Vector3(0,270,0);
 		}
-		// Each level ends with three type-8 entries. Their Y rotations are rolled once here, so
+		// Each level ends with three Star entries. Their Y rotations are rolled once here, so
 		// they stay the same on every reset until the tables are rebuilt.
-		iObstacleOrder[0][8] = iObstacleOrder[0][9] = iObstacleOrder[0][7] = 8;
+		iObstacleOrder[0][8] = iObstacleOrder[0][9] = iObstacleOrder[0][7] = (int)Obstacles.Star;
 		v3ObstaclePositions[0][8] = new Vector3(-46,4f,0f);
 		v3ObstaclePositions[0][9] = new Vector3(-17,13.5f,0f);
 		v3ObstaclePositions[0][7] = new Vector3(19.7f,2.5f,0f);
@@ -178,7 +179,7 @@ public class LevelData : MonoBehaviour
 		v3ObstacleRotations[0][7] = new Vector3(0,Random.Range(0,179),0);
 
 		for(int i = 0; i < 13; i++){
-			iObstacleOrder[1][i] = 1;
+			iObstacleOrder[1][i] = (int)Obstacles.Car;
 			if(i < 7){
 				// Entries 0..6 are placed 6.9 apart from x = -40. Entries 7..12 restart at x = -37
 				// with a step of 7 and a raised height.
@@ -189,7 +190,7 @@ public class LevelData : MonoBehaviour
 				v3ObstacleRotations[1][i] = new Vector3(0,0,0);
 			}
 		}
-		iObstacleOrder[1][13] = iObstacleOrder[1][14] = iObstacleOrder[1][15] = 8;
+		iObstacleOrder[1][13] = iObstacleOrder[1][14] = iObstacleOrder[1][15] = (int)Obstacles.Star;
 		v3ObstaclePositions[1][13] = new Vector3(-47,4f,0);
 		v3ObstaclePositions[1][14] = new Vector3(-15,15,0);
 		v3ObstaclePositions[1][15] = new Vector3(20,3,0);
@@ -198,7 +199,7 @@ public class LevelData : MonoBehaviour
 		v3ObstacleRotations[1][15] = new Vector3(0,Random.Range(0,179),0);
 
 		for(int i = 0; i < 13; i++){
-			iObstacleOrder[2][i] = 1;
+			iObstacleOrder[2][i] = (int)Obstacles.Car;
 			if(i < 7){
 				v3ObstaclePositions[2][i] = new Vector3(-40 + 6.9f*i,1,0);
 				v3ObstacleRotations[2][i] = new Vector3(0,270,0);
@@ -207,10 +208,10 @@ public class LevelData : MonoBehaviour
 				v3ObstacleRotations[2][i] = new Vector3(0,0,0);
 			}
 		}
-		iObstacleOrder[2][13] = 2;
+		iObstacleOrder[2][13] = (int)Obstacles.FireRing;
 		v3ObstaclePositions[2][13] = new Vector3(-14,14f,0);
 		v3ObstacleRotations[2][13] = new Vector3(0,0,0);
-		iObstacleOrder[2][14] = iObstacleOrder[2][15] = iObstacleOrder[2][16] = 8;
+		iObstacleOrder[2][14] = iObstacleOrder[2][15] = iObstacleOrder[2][16] = (int)Obstacles.Star;
 		v3ObstaclePositions[2][14] = new Vector3(-48.6f,3.25f,0);
 		v3ObstaclePositions[2][15] = new Vector3(-21,15,0);
 		v3ObstaclePositions[2][16] = new Vector3(-6.5f,15,0);
@@ -219,7 +220,7 @@ public class LevelData : MonoBehaviour
 		v3ObstacleRotations[2][16] = new Vector3(0,Random.Range(0,179),0);
 
 		for(int i = 0; i < 4; i++){
-			iObstacleOrder[3][i] = 1;
+			iObstacleOrder[3][i] = (int)Obstacles.Car;
 			v3ObstacleRotations[3][i] = new Vector3(0,270,0);
 			if(i < 2){
 				v3ObstaclePositions[3][i] = new Vector3(-45.5f + i*5.5f,1,0);
@@ -227,17 +228,17 @@ public class LevelData : MonoBehaviour
 				v3ObstaclePositions[3][i] = new Vector3(-9 + (i-2)*5,1,0);
 			}
 		}
-		iObstacleOrder[3][4] = iObstacleOrder[3][5] = iObstacleOrder[3][6] = 2;
+		iObstacleOrder[3][4] = iObstacleOrder[3][5] = iObstacleOrder[3][6] = (int)Obstacles.FireRing;
 		v3ObstaclePositions[3][4] = new Vector3(-42,10.5f,0);
 		v3ObstacleRotations[3][4] = new Vector3(0,0,8);
 		v3ObstaclePositions[3][5] = new Vector3(-26,14.5f,0);
 		v3ObstacleRotations[3][5] = new Vector3(0,0,0);
 		v3ObstaclePositions[3][6] = new Vector3(-9,12.5f,0);
 		v3ObstacleRotations[3][6] = new Vector3(0,0,-8);
-		iObstacleOrder[3][7] = 4;
+		iObstacleOrder[3][7] = (int)Obstacles.TrailerTruck;
 		v3ObstaclePositions[3][7] = new Vector3(-24,0f,0);
 		v3ObstacleRotations[3][7] = new Vector3(0,90,0);
-		iObstacleOrder[3][8] = iObstacleOrder[3][9] = iObstacleOrder[3][10] = 8;
+		iObstacleOrder[3][8] = iObstacleOrder[3][9] = iObstacleOrder[3][10] = (int)Obstacles.Star;
 		v3ObstaclePositions[3][8] = new Vector3(-46.7f,8.5f,0);
 		v3ObstaclePositions[3][9] = new Vector3(-32,13,0);
 		v3ObstaclePositions[3][10] = new Vector3(-17,14,0);
@@ -245,18 +246,18 @@ public class LevelData : MonoBehaviour
 		v3ObstacleRotations[3][9] = new Vector3(0,Random.Range(0,179),0);
 		v3ObstacleRotations[3][10] = new Vector3(0,Random.Range(0,179),0);
 
-		iObstacleOrder[4][0] = 4;
+		iObstacleOrder[4][0] = (int)Obstacles.TrailerTruck;
 		v3ObstaclePositions[4][0] = new Vector3(-36.5f,0f,0);
 		v3ObstacleRotations[4][0] = new Vector3(0,90,0);
-		iObstacleOrder[4][1] = iObstacleOrder[4][2] = 3;
+		iObstacleOrder[4][1] = iObstacleOrder[4][2] = (int)Obstacles.Truck;
 		v3ObstaclePositions[4][1] = new Vector3(-54,0f,0);
 		v3ObstacleRotations[4][1] = new Vector3(0,90,0);
 		v3ObstaclePositions[4][2] = new Vector3(-18.5f,0,0);
 		v3ObstacleRotations[4][2] = new Vector3(0,270,0);
-		iObstacleOrder[4][3] = 5;
+		iObstacleOrder[4][3] = (int)Obstacles.Helicopter;
 		v3ObstaclePositions[4][3] = new Vector3(-36.5f,5.5f,3);
 		v3ObstacleRotations[4][3] = new Vector3(0,0,0);
-		iObstacleOrder[4][4] = iObstacleOrder[4][5] = iObstacleOrder[4][6] = 8;
+		iObstacleOrder[4][4] = iObstacleOrder[4][5] = iObstacleOrder[4][6] = (int)Obstacles.Star;
 		v3ObstaclePositions[4][4] = new Vector3(-52,15.5f,0);
 		v3ObstaclePositions[4][5] = new Vector3(-36.6f,17.5f,0);
 		v3ObstaclePositions[4][6] = new Vector3(-21,15.5f,0);
@@ -265,11 +266,11 @@ public class LevelData : MonoBehaviour
 		v3ObstacleRotations[4][6] = new Vector3(0,Random.Range(0,179),0);
 
 		for(int i = 0; i < 4; i++){
-			iObstacleOrder[5][i] = 9;
+			iObstacleOrder[5][i] = (int)Obstacles.Fire;
 			v3ObstaclePositions[5][i] = new Vector3(-17.5f + i*12,0,0);
 			v3ObstacleRotations[5][i] = new Vector3(0,0,0);
 		}
-		iObstacleOrder[5][4] = iObstacleOrder[5][5] = iObstacleOrder[5][6] = 8;
+		iObstacleOrder[5][4] = iObstacleOrder[5][5] = iObstacleOrder[5][6] = (int)Obstacles.Star;
 		v3ObstaclePositions[5][4] = new Vector3(-19,14,0);
 		v3ObstaclePositions[5][5] = new Vector3(1.5f,20.5f,0);
 		v3ObstaclePositions[5][6] = new Vector3(22,15.9f,0);
@@ -278,16 +279,16 @@ public class LevelData : MonoBehaviour
 		v3ObstacleRotations[5][6] = new Vector3(0,Random.Range(0,179),0);
 
 		for(int i = 0; i < 4; i++){
-			iObstacleOrder[6][i] = 9;
+			iObstacleOrder[6][i] = (int)Obstacles.Fire;
 			v3ObstaclePositions[6][i] = new Vector3(-24.8f + i*11.3f,0,0);
 			v3ObstacleRotations[6][i] = new Vector3(0,0,0);
 		}
 		for(int i = 4; i < 6; i++){
-			iObstacleOrder[6][i] = 2;
+			iObstacleOrder[6][i] = (int)Obstacles.FireRing;
 			v3ObstaclePositions[6][i] = new Vector3(-18 + (i-4)*23,21,0);
 			v3ObstacleRotations[6][i] = new Vector3(0,0,0);
 		}
-		iObstacleOrder[6][6] = iObstacleOrder[6][7] = iObstacleOrder[6][8] = 8;
+		iObstacleOrder[6][6] = iObstacleOrder[6][7] = iObstacleOrder[6][8] = (int)Obstacles.Star;
 		v3ObstaclePositions[6][6] = new Vector3(-10,21.5f,0);
 		v3ObstaclePositions[6][7] = new Vector3(11.2f,19.9f,0);
 		v3ObstaclePositions[6][8] = new Vector3(41,4,0);
@@ -295,17 +296,17 @@ public class LevelData : MonoBehaviour
 		v3ObstacleRotations[6][7] = new Vector3(0,Random.Range(0,179),0);
 		v3ObstacleRotations[6][8] = new Vector3(0,Random.Range(0,179),0);
 
-		iObstacleOrder[7][0] = iObstacleOrder[7][1] = 4;
+		iObstacleOrder[7][0] = iObstacleOrder[7][1] = (int)Obstacles.TrailerTruck;
 		v3ObstaclePositions[7][0] = new Vector3(-28.72f,0,0);
 		v3ObstacleRotations[7][0] = new Vector3(0,270,0);
 		v3ObstaclePositions[7][1] = new Vector3(0.28f,0,0);
 		v3ObstacleRotations[7][1] = new Vector3(0,90,0);
-		iObstacleOrder[7][2] = iObstacleOrder[7][3] = 5;
+		iObstacleOrder[7][2] = iObstacleOrder[7][3] = (int)Obstacles.Helicopter;
 		v3ObstaclePositions[7][2] = new Vector3(-25,5.7f,0);
 		v3ObstacleRotations[7][2] = new Vector3(0,90,0);
 		v3ObstaclePositions[7][3] = new Vector3(-3,5.7f,0);
 		v3ObstacleRotations[7][3] = new Vector3(0,270,0);
-		iObstacleOrder[7][4] = iObstacleOrder[7][5] = iObstacleOrder[7][6] = 8;
+		iObstacleOrder[7][4] = iObstacleOrder[7][5] = iObstacleOrder[7][6] = (int)Obstacles.Star;
 		v3ObstaclePositions[7][4] = new Vector3(-30.83f,18.7f,0);
 		v3ObstaclePositions[7][5] = new Vector3(-12.64f,20,0);
 		v3ObstaclePositions[7][6] = new Vector3(6.43f,16.1f,0);
@@ -314,7 +315,7 @@ public class LevelData : MonoBehaviour
 		v3ObstacleRotations[7][6] = new Vector3(0,Random.Range(0,179),0);
 
 		for(int i = 0; i < 4; i++){
-			iObstacleOrder[8][i] = 5;
+			iObstacleOrder[8][i] = (int)Obstacles.Helicopter;
 			v3ObstaclePositions[8][i] = new Vector3(-27.5f + i*13,7.5f,0);
 			v3ObstacleRotations[8][i] = new Vector3(0,0,0);
 		}
@@ -323,13 +324,13 @@ public class LevelData : MonoBehaviour
 		v3ObstaclePositions[8][1] += new Vector3(0,3,0);
 		v3ObstaclePositions[8][2] += new Vector3(0,3,0);
 		for(int i = 4; i < 7; i++){
-			iObstacleOrder[8][i] = 6;
+			iObstacleOrder[8][i] = (int)Obstacles.Chopper;
 			// The three entries are 25 apart starting at -33, giving x = -33, -8 and 17. They are
 			// offset in z by 1.8.
 			v3ObstaclePositions[8][i] = new Vector3(-33 + (i-4)*25,0,1.8f);
 			v3ObstacleRotations[8][i] = new Vector3(0,0,0);
 		}
-		iObstacleOrder[8][7] = iObstacleOrder[8][8] = iObstacleOrder[8][9] = 8;
+		iObstacleOrder[8][7] = iObstacleOrder[8][8] = iObstacleOrder[8][9] = (int)Obstacles.Star;
 		v3ObstaclePositions[8][7] = new Vector3(-35,17,0);
 		v3ObstaclePositions[8][8] = new Vector3(-9,27.6f,0);
 		v3ObstaclePositions[8][9] = new Vector3(22,18.2f,0);
@@ -338,10 +339,10 @@ public class LevelData : MonoBehaviour
 		v3ObstacleRotations[8][9] = new Vector3(0,Random.Range(0,179),0);
 
 		for(int i = 0; i < 36; i++){
-			iObstacleOrder[9][i] = 10;
+			iObstacleOrder[9][i] = (int)Obstacles.BrickWallSet;
 			v3ObstacleRotations[9][i] = new Vector3(0,0,0);
 
-			// Type-10 pieces stack in columns of nine, 2 units apart. Index i goes to column i/9,
+			// BrickWallSet pieces stack in columns of nine, 2 units apart. Index i goes to column i/9,
 			// at height (i mod 9)*2, so i = 20 lands at x = 64, y = 4.
 			if(i < 9){
 				v3ObstaclePositions[9][i] = new Vector3(34,i*2,0);
@@ -354,11 +355,11 @@ public class LevelData : MonoBehaviour
 			}
 		}
 		for(int i = 36; i < 40; i++){
-			iObstacleOrder[9][i] = 0;
+			iObstacleOrder[9][i] = (int)Obstacles.EmptyCollider;
 			v3ObstacleRotations[9][i] = new Vector3(0,0,0);
 			v3ObstaclePositions[9][i] = new Vector3(32 + (i-36)*13,0,0);
 		}
-		iObstacleOrder[9][40] = iObstacleOrder[9][41] = iObstacleOrder[9][42] = 8;
+		iObstacleOrder[9][40] = iObstacleOrder[9][41] = iObstacleOrder[9][42] = (int)Obstacles.Star;
 		v3ObstaclePositions[9][40] = new Vector3(40.5f,15.5f,0);
 		v3ObstaclePositions[9][41] = new Vector3(56.9f,16.5f,0);
 		v3ObstaclePositions[9][42] = new Vector3(72.5f,14.75f,0);
@@ -366,14 +367,14 @@ public class LevelData : MonoBehaviour
 		v3ObstacleRotations[9][41] = new Vector3(0,Random.Range(0,179),0);
 		v3ObstacleRotations[9][42] = new Vector3(0,Random.Range(0,179),0);
 
-		iObstacleOrder[10][0] = 2;
+		iObstacleOrder[10][0] = (int)Obstacles.FireRing;
 		v3ObstaclePositions[10][0] = new Vector3(77.8f,14.1f,0);
 		v3ObstacleRotations[10][0] = new Vector3(0,0,0);
 
-		iObstacleOrder[10][1] = 3;
+		iObstacleOrder[10][1] = (int)Obstacles.Truck;
 		v3ObstaclePositions[10][1] = new Vector3(-54,0,0);
 		v3ObstacleRotations[10][1] = new Vector3(0,0,0);
-		iObstacleOrder[10][2] = iObstacleOrder[10][3] = iObstacleOrder[10][4] = 6;
+		iObstacleOrder[10][2] = iObstacleOrder[10][3] = iObstacleOrder[10][4] = (int)Obstacles.Chopper;
 		v3ObstaclePositions[10][2] = new Vector3(69,0.5f,2.3f);
 		v3ObstacleRotations[10][2] = new Vector3(0,0,0);
 		v3ObstaclePositions[10][3] = new Vector3(87,1,2.3f);
@@ -381,15 +382,15 @@ public class LevelData : MonoBehaviour
 		v3ObstaclePositions[10][4] = new Vector3(105,0.5f,2.3f);
 		v3ObstacleRotations[10][4] = new Vector3(0,0,0);
 
-		iObstacleOrder[10][5] = 13;
+		iObstacleOrder[10][5] = (int)Obstacles.NormalRampL_Start;
 		v3ObstaclePositions[10][5] = new Vector3(44.5f,0,0);
 		v3ObstacleRotations[10][5] = new Vector3(0,0,0);
 
-		iObstacleOrder[10][6] = 12; 
+		iObstacleOrder[10][6] = (int)Obstacles.RampRing; 
 		v3ObstaclePositions[10][6] = new Vector3(-62.5f,23,0);
 		v3ObstacleRotations[10][6] = new Vector3(0,0,-10);
 
-		iObstacleOrder[10][7] = iObstacleOrder[10][8] = iObstacleOrder[10][9] = 8;
+		iObstacleOrder[10][7] = iObstacleOrder[10][8] = iObstacleOrder[10][9] = (int)Obstacles.Star;
 		v3ObstaclePositions[10][7] = new Vector3(-52,22,0);
 		v3ObstaclePositions[10][8] = new Vector3(-65,14f,0);
 		v3ObstaclePositions[10][9] = new Vector3(132,7,0);
@@ -399,7 +400,7 @@ public class LevelData : MonoBehaviour
 
 		// Slot 0 is skipped in this loop and filled just below with a different type.
 		for(int i = 1; i < 15; i++){
-			iObstacleOrder[11][i] = 10;
+			iObstacleOrder[11][i] = (int)Obstacles.BrickWallSet;
 			v3ObstacleRotations[11][i] = new Vector3(0,0,0);
 			if(i < 8){
 				v3ObstaclePositions[11][i] = new Vector3(-50,(i-1)*2,0);
@@ -407,27 +408,27 @@ public class LevelData : MonoBehaviour
 				v3ObstaclePositions[11][i] = new Vector3(-37,(i-8)*2,0);
 			}
 		}
-		iObstacleOrder[11][0] = 1;
+		iObstacleOrder[11][0] = (int)Obstacles.Car;
 		v3ObstaclePositions[11][0] = new Vector3(68,0,0);
 		v3ObstacleRotations[11][0] = new Vector3(0,90,0);
 
-		iObstacleOrder[11][15] = iObstacleOrder[11][16] = 0;
+		iObstacleOrder[11][15] = iObstacleOrder[11][16] = (int)Obstacles.EmptyCollider;
 		v3ObstacleRotations[11][15] = v3ObstacleRotations[11][16] = new Vector3(0,90,0);
 		v3ObstaclePositions[11][15] = new Vector3(-49,0,0);
 		v3ObstaclePositions[11][16] = new Vector3(-36,0,0);
 
-		iObstacleOrder[11][17] = 14;
-		iObstacleOrder[11][18] = 15;
+		iObstacleOrder[11][17] = (int)Obstacles.NormalRampL_End;
+		iObstacleOrder[11][18] = (int)Obstacles.NormalRampS_Start;
 		v3ObstaclePositions[11][17] = new Vector3(-13.5f,0,0);
 		v3ObstacleRotations[11][17] = new Vector3(0,0,0);
 		v3ObstaclePositions[11][18] = new Vector3(63.7f,0,0);
 		v3ObstacleRotations[11][18] = new Vector3(0,0,0);
 
-		iObstacleOrder[11][19] = 12;
+		iObstacleOrder[11][19] = (int)Obstacles.RampRing;
 		v3ObstaclePositions[11][19] = new Vector3(61,25.5f,0);
 		v3ObstacleRotations[11][19] = new Vector3(0,0,-10);
 
-		iObstacleOrder[11][20] = iObstacleOrder[11][21] = iObstacleOrder[11][22] = 8;
+		iObstacleOrder[11][20] = iObstacleOrder[11][21] = iObstacleOrder[11][22] = (int)Obstacles.Star;
 		v3ObstaclePositions[11][20] = new Vector3(1,4.5f,0);
 		v3ObstaclePositions[11][21] = new Vector3(55,16,0f);
 		v3ObstaclePositions[11][22] = new Vector3(105,4,0);
@@ -436,7 +437,7 @@ public class LevelData : MonoBehaviour
 		v3ObstacleRotations[11][22] = new Vector3(0,Random.Range(0,179),0);
 		
 		for(int i = 0; i < 22; i++){
-			iObstacleOrder[12][i] = 10;
+			iObstacleOrder[12][i] = (int)Obstacles.BrickWallSet;
 			v3ObstacleRotations[12][i] = new Vector3(0,0,0);
 			// The columns here are uneven: five pieces at x = 191, six at 206, six at 221 and five
 			// at 236.
@@ -451,48 +452,48 @@ public class LevelData : MonoBehaviour
 			}
 		}
 		for(int i = 22; i < 26; i++){
-			iObstacleOrder[12][i] = 0;
+			iObstacleOrder[12][i] = (int)Obstacles.EmptyCollider;
 			v3ObstacleRotations[12][i] = new Vector3(0,0,0);
 			v3ObstaclePositions[12][i] = new Vector3(197 + (i-22)*15,0,0);
 		}
-		iObstacleOrder[12][26] = iObstacleOrder[12][27] = 2;
+		iObstacleOrder[12][26] = iObstacleOrder[12][27] = (int)Obstacles.FireRing;
 		v3ObstaclePositions[12][26] = new Vector3(-45,20.4f,0);
 		v3ObstacleRotations[12][26] = new Vector3(0,0,12);
 		v3ObstaclePositions[12][27] = new Vector3(60,38,0);
 		v3ObstacleRotations[12][27] = new Vector3(0,0,-30);
 
-		iObstacleOrder[12][28] = iObstacleOrder[12][29] = 5;
+		iObstacleOrder[12][28] = iObstacleOrder[12][29] = (int)Obstacles.Helicopter;
 		v3ObstaclePositions[12][28] = new Vector3(-52.2f,4f,0);
 		v3ObstacleRotations[12][28] = new Vector3(0,0,0);
 		v3ObstaclePositions[12][29] = new Vector3(-38f,4.1f,0);
 		v3ObstacleRotations[12][29] = new Vector3(0,0,0);
 
-		iObstacleOrder[12][30] = 4;
+		iObstacleOrder[12][30] = (int)Obstacles.TrailerTruck;
 		v3ObstaclePositions[12][30] = new Vector3(51,0,0);
 		v3ObstacleRotations[12][30] = new Vector3(0,90,0);
 		
-		iObstacleOrder[12][31] = iObstacleOrder[12][32] = 3;
+		iObstacleOrder[12][31] = iObstacleOrder[12][32] = (int)Obstacles.Truck;
 		v3ObstaclePositions[12][31] = new Vector3(71,0,0);
 		v3ObstacleRotations[12][31] = new Vector3(0,90,0);
 		v3ObstaclePositions[12][32] = new Vector3(80,0,0);
 		v3ObstacleRotations[12][32] = new Vector3(0,270,0);
 
-		iObstacleOrder[12][33] = 7;
+		iObstacleOrder[12][33] = (int)Obstacles.MidRamp;
 		v3ObstaclePositions[12][33] = new Vector3(33,-30,0);
 		v3ObstacleRotations[12][33] = new Vector3(0,0,0);
 
-		iObstacleOrder[12][34] = 14;
-		iObstacleOrder[12][35] = 15;
+		iObstacleOrder[12][34] = (int)Obstacles.NormalRampL_End;
+		iObstacleOrder[12][35] = (int)Obstacles.NormalRampS_Start;
 		v3ObstaclePositions[12][34] = new Vector3(102,-0.1f,0);
 		v3ObstacleRotations[12][34] = new Vector3(0,0,0);
 		v3ObstaclePositions[12][35] = new Vector3(189,0,0);
 		v3ObstacleRotations[12][35] = new Vector3(0,0,0);
 		
-		iObstacleOrder[12][36] = 12;
+		iObstacleOrder[12][36] = (int)Obstacles.RampRing;
 		v3ObstaclePositions[12][36] = new Vector3(24.3f,56,0);
 		v3ObstacleRotations[12][36] = new Vector3(0,0,0);
 
-		iObstacleOrder[12][37] = iObstacleOrder[12][38] = iObstacleOrder[12][39] = 8;
+		iObstacleOrder[12][37] = iObstacleOrder[12][38] = iObstacleOrder[12][39] = (int)Obstacles.Star;
 		v3ObstaclePositions[12][37] = new Vector3(13,21,0);
 		v3ObstaclePositions[12][38] = new Vector3(20,47,0);
 		v3ObstaclePositions[12][39] = new Vector3(128,7.5f,0);
@@ -500,35 +501,35 @@ public class LevelData : MonoBehaviour
 		v3ObstacleRotations[12][38] = new Vector3(0,Random.Range(0,179),0);
 		v3ObstacleRotations[12][39] = new Vector3(0,Random.Range(0,179),0);
 
-		iObstacleOrder[13][0] = iObstacleOrder[13][1] = 9;
+		iObstacleOrder[13][0] = iObstacleOrder[13][1] = (int)Obstacles.Fire;
 		v3ObstaclePositions[13][0] = new Vector3(-51,0,0);
 		v3ObstacleRotations[13][0] = new Vector3(0,0,0);
 		v3ObstaclePositions[13][1] = new Vector3(-37,0,0);
 		v3ObstacleRotations[13][1] = new Vector3(0,0,0);
 
-		iObstacleOrder[13][2] = 5;
+		iObstacleOrder[13][2] = (int)Obstacles.Helicopter;
 		v3ObstaclePositions[13][2] = new Vector3(40.9f,10,0);
 		v3ObstacleRotations[13][2] = new Vector3(0,0,0);
 
-		iObstacleOrder[13][3] = iObstacleOrder[13][4] = 6;
+		iObstacleOrder[13][3] = iObstacleOrder[13][4] = (int)Obstacles.Chopper;
 		v3ObstaclePositions[13][3] = new Vector3(136,14.5f,4.5f);
 		v3ObstacleRotations[13][3] = new Vector3(0,0,0);
 		v3ObstaclePositions[13][4] = new Vector3(126,4,4.5f);
 		v3ObstacleRotations[13][4] = new Vector3(0,0,0);
 
-		iObstacleOrder[13][5] = iObstacleOrder[13][6] = 7;
+		iObstacleOrder[13][5] = iObstacleOrder[13][6] = (int)Obstacles.MidRamp;
 		v3ObstaclePositions[13][5] = new Vector3(33,-40,0);
 		v3ObstacleRotations[13][5] = new Vector3(0,0,0);
 		v3ObstaclePositions[13][6] = new Vector3(103,-33.5f,0);
 		v3ObstacleRotations[13][6] = new Vector3(0,0,-15);
 
-		iObstacleOrder[13][7] = iObstacleOrder[13][8] = 12;
+		iObstacleOrder[13][7] = iObstacleOrder[13][8] = (int)Obstacles.RampRing;
 		v3ObstaclePositions[13][7] = new Vector3(24,46,0);
 		v3ObstaclePositions[13][8] = new Vector3(117,51.5f,0);
 		v3ObstacleRotations[13][7] = new Vector3(0,0,0);
 		v3ObstacleRotations[13][8] = new Vector3(0,0,-15);
 
-		iObstacleOrder[13][9] = iObstacleOrder[13][10] = iObstacleOrder[13][11] = 8;
+		iObstacleOrder[13][9] = iObstacleOrder[13][10] = iObstacleOrder[13][11] = (int)Obstacles.Star;
 		v3ObstaclePositions[13][9] = new Vector3(-42,13,0);
 		v3ObstaclePositions[13][10] = new Vector3(25,57,0);
 		v3ObstaclePositions[13][11] = new Vector3(107,52,0);
@@ -536,23 +537,23 @@ public class LevelData : MonoBehaviour
 		v3ObstacleRotations[13][10] = new Vector3(0,Random.Range(0,179),0);
 		v3ObstacleRotations[13][11] = new Vector3(0,Random.Range(0,179),0);
 
-		iObstacleOrder[14][0] = 2;
+		iObstacleOrder[14][0] = (int)Obstacles.FireRing;
 		v3ObstaclePositions[14][0] = new Vector3(13.4f,30.16f,0);
 		v3ObstacleRotations[14][0] = new Vector3(0,0,45);
 
-		iObstacleOrder[14][1] = iObstacleOrder[14][2] = 4;
+		iObstacleOrder[14][1] = iObstacleOrder[14][2] = (int)Obstacles.TrailerTruck;
 		v3ObstaclePositions[14][1] = new Vector3(16.1f,0,0);
 		v3ObstacleRotations[14][1] = new Vector3(0,90,0);
 		v3ObstaclePositions[14][2] = new Vector3(43.7f,0,0);
 		v3ObstacleRotations[14][2] = new Vector3(0,270,0);
 
-		iObstacleOrder[14][3] = iObstacleOrder[14][4] = 11;
+		iObstacleOrder[14][3] = iObstacleOrder[14][4] = (int)Obstacles.MidRamp_Straight;
 		v3ObstaclePositions[14][3] = new Vector3(106,-37,0);
 		v3ObstacleRotations[14][3] = new Vector3(0,0,0);
 		v3ObstaclePositions[14][4] = new Vector3(154.8f,-37,0);
 		v3ObstacleRotations[14][4] = new Vector3(0,0,0);
 
-		iObstacleOrder[14][5] = iObstacleOrder[14][6] = iObstacleOrder[14][7] = 8;
+		iObstacleOrder[14][5] = iObstacleOrder[14][6] = iObstacleOrder[14][7] = (int)Obstacles.Star;
 		v3ObstaclePositions[14][5] = new Vector3(-10,5.9f,0);
 		v3ObstaclePositions[14][6] = new Vector3(38.6f,54.6f,0);
 		v3ObstaclePositions[14][7] = new Vector3(67,54.6f,0);
@@ -560,13 +561,13 @@ public class LevelData : MonoBehaviour
 		v3ObstacleRotations[14][6] = new Vector3(0,Random.Range(0,179),0);
 		v3ObstacleRotations[14][7] = new Vector3(0,Random.Range(0,179),0);
 
-		iObstacleOrder[15][0] = iObstacleOrder[15][1] = 2;
+		iObstacleOrder[15][0] = iObstacleOrder[15][1] = (int)Obstacles.FireRing;
 		v3ObstaclePositions[15][0] = new Vector3(4.8f,39,0);
 		v3ObstacleRotations[15][0] = new Vector3(0,0,32);
 		v3ObstaclePositions[15][1] = new Vector3(113,40,0);
 		v3ObstacleRotations[15][1] = new Vector3(0,0,-25);
 		
-		iObstacleOrder[15][2] = iObstacleOrder[15][3] = iObstacleOrder[15][4] = iObstacleOrder[15][5] = 3;
+		iObstacleOrder[15][2] = iObstacleOrder[15][3] = iObstacleOrder[15][4] = iObstacleOrder[15][5] = (int)Obstacles.Truck;
 		v3ObstacleRotations[15][2] = v3ObstacleRotations[15][4] = new Vector3(0,270,0);
 		v3ObstacleRotations[15][3] = v3ObstacleRotations[15][5] = new Vector3(0,90,0);
 		v3ObstaclePositions[15][2] = new Vector3(-15,0,0);
@@ -574,17 +575,17 @@ public class LevelData : MonoBehaviour
 		v3ObstaclePositions[15][4] = new Vector3(11,0,0);
 		v3ObstaclePositions[15][5] = new Vector3(24,0,0);
 
-		iObstacleOrder[15][6] = iObstacleOrder[15][7] = 4;
+		iObstacleOrder[15][6] = iObstacleOrder[15][7] = (int)Obstacles.TrailerTruck;
 		v3ObstaclePositions[15][6] = new Vector3(99,0,0);
 		v3ObstacleRotations[15][6] = new Vector3(0,90,0);
 		v3ObstaclePositions[15][7] = new Vector3(131,0,0);
 		v3ObstacleRotations[15][7] = new Vector3(0,270,0);
 
-		iObstacleOrder[15][8] = 11;
+		iObstacleOrder[15][8] = (int)Obstacles.MidRamp_Straight;
 		v3ObstaclePositions[15][8] = new Vector3(80,-46,0);
 		v3ObstacleRotations[15][8] = new Vector3(0,0,0);
 
-		iObstacleOrder[15][9] = iObstacleOrder[15][10] = iObstacleOrder[15][11] = 8;
+		iObstacleOrder[15][9] = iObstacleOrder[15][10] = iObstacleOrder[15][11] = (int)Obstacles.Star;
 		v3ObstaclePositions[15][9] = new Vector3(-6.5f,32.5f,0);
 		v3ObstaclePositions[15][10] = new Vector3(55,45,0);
 		v3ObstaclePositions[15][11] = new Vector3(127,36,0);
@@ -593,7 +594,7 @@ public class LevelData : MonoBehaviour
 		v3ObstacleRotations[15][11] = new Vector3(0,Random.Range(0,179),0);
 
 		for(int i = 0; i < 6; i++){
-			iObstacleOrder[16][i] = 10;
+			iObstacleOrder[16][i] = (int)Obstacles.BrickWallSet;
 			v3ObstacleRotations[16][i] = new Vector3(0,0,0);
 			if( i < 3){
 				v3ObstaclePositions[16][i] = new Vector3(45,i*2,0);
@@ -601,48 +602,48 @@ public class LevelData : MonoBehaviour
 				v3ObstaclePositions[16][i] = new Vector3(55,(i-3)*2,0);
 			}
 		}
-		iObstacleOrder[16][6] = iObstacleOrder[16][7] = 2;
+		iObstacleOrder[16][6] = iObstacleOrder[16][7] = (int)Obstacles.FireRing;
 		v3ObstaclePositions[16][6] = new Vector3(120,25,0);
 		v3ObstacleRotations[16][6] = new Vector3(0,0,32);
 		v3ObstaclePositions[16][7] = new Vector3(156,45,0);
 		v3ObstacleRotations[16][7] = new Vector3(0,0,27);
 
-		iObstacleOrder[16][8] = iObstacleOrder[16][9] = 5;
+		iObstacleOrder[16][8] = iObstacleOrder[16][9] = (int)Obstacles.Helicopter;
 		v3ObstaclePositions[16][8] = new Vector3(-51,-0.2f,0);
 		v3ObstacleRotations[16][8] = new Vector3(0,0,0);
 		v3ObstaclePositions[16][9] = new Vector3(-39,0,0);
 		v3ObstacleRotations[16][9] = new Vector3(0,0,0);
 
-		iObstacleOrder[16][10] = 6;
+		iObstacleOrder[16][10] = (int)Obstacles.Chopper;
 		v3ObstaclePositions[16][10] = new Vector3(140.5f,6,3.8f);
 		v3ObstacleRotations[16][10] = new Vector3(0,0,0);
 
-		iObstacleOrder[16][11] = iObstacleOrder[16][12] = 4;
+		iObstacleOrder[16][11] = iObstacleOrder[16][12] = (int)Obstacles.TrailerTruck;
 		v3ObstaclePositions[16][11] = new Vector3(120,0,0);
 		v3ObstacleRotations[16][11] = new Vector3(0,-90,0);
 		v3ObstaclePositions[16][12] = new Vector3(160,0,0);
 		v3ObstacleRotations[16][12] = new Vector3(0,270,0);
 
-		iObstacleOrder[16][13] = 14;
-		iObstacleOrder[16][14] = 15;
+		iObstacleOrder[16][13] = (int)Obstacles.NormalRampL_End;
+		iObstacleOrder[16][14] = (int)Obstacles.NormalRampS_Start;
 		v3ObstaclePositions[16][13] = new Vector3(-13.5f,0,0);
 		v3ObstacleRotations[16][13] = new Vector3(0,0,0);
 		v3ObstaclePositions[16][14] = new Vector3(105,-0.1f,0);
 		v3ObstacleRotations[16][14] = new Vector3(0,0,0);
 
-		iObstacleOrder[16][15] = 11;
+		iObstacleOrder[16][15] = (int)Obstacles.MidRamp_Straight;
 		v3ObstaclePositions[16][15] = new Vector3(226.5f,-43.6f,0);
 		v3ObstacleRotations[16][15] = new Vector3(0,0,0);
 
-		iObstacleOrder[16][16] = 11;
+		iObstacleOrder[16][16] = (int)Obstacles.MidRamp_Straight;
 		v3ObstaclePositions[16][16] = new Vector3(275.3f,-43.6f,0);
 		v3ObstacleRotations[16][16] = new Vector3(0,0,0);
 
-		iObstacleOrder[16][17] = 11;
+		iObstacleOrder[16][17] = (int)Obstacles.MidRamp_Straight;
 		v3ObstaclePositions[16][17] = new Vector3(324.1f,-43.6f,0);
 		v3ObstacleRotations[16][17] = new Vector3(0,0,0);
 
-		iObstacleOrder[16][18] = iObstacleOrder[16][19] = iObstacleOrder[16][20] = 8;
+		iObstacleOrder[16][18] = iObstacleOrder[16][19] = iObstacleOrder[16][20] = (int)Obstacles.Star;
 		v3ObstaclePositions[16][18] = new Vector3(-45,11.5f,0);
 		v3ObstaclePositions[16][19] = new Vector3(28,3,0);
 		v3ObstaclePositions[16][20] = new Vector3(138,37,0);
@@ -650,39 +651,39 @@ public class LevelData : MonoBehaviour
 		v3ObstacleRotations[16][19] = new Vector3(0,Random.Range(0,179),0);
 		v3ObstacleRotations[16][20] = new Vector3(0,Random.Range(0,179),0);
 
-		iObstacleOrder[17][0] = 2;
+		iObstacleOrder[17][0] = (int)Obstacles.FireRing;
 		v3ObstaclePositions[17][0] = new Vector3(-46.5f,58.1f,0);
 		v3ObstacleRotations[17][0] = new Vector3(0,0,-40.5f);
-		// Slot 6 is given type 6 in this chained assignment and is then overwritten with type 5 a
-		// few lines down.
-		iObstacleOrder[17][1] = iObstacleOrder[17][2] = iObstacleOrder[17][3] = iObstacleOrder[17][4] = iObstacleOrder[17][5] = iObstacleOrder[17][6] = 6;
+		// Slot 6 is given type Chopper in this chained assignment and is then overwritten with
+		// Helicopter a few lines down.
+		iObstacleOrder[17][1] = iObstacleOrder[17][2] = iObstacleOrder[17][3] = iObstacleOrder[17][4] = iObstacleOrder[17][5] = iObstacleOrder[17][6] = (int)Obstacles.Chopper;
 		v3ObstacleRotations[17][1] = v3ObstacleRotations[17][2] = v3ObstacleRotations[17][3] = v3ObstacleRotations[17][4] = v3ObstacleRotations[17][5] = new Vector3(0,0,0);
 		v3ObstaclePositions[17][1] = new Vector3(66,12,0);
 		v3ObstaclePositions[17][2] = new Vector3(90,21,0);
 		v3ObstaclePositions[17][3] = new Vector3(114,28,0);
 		v3ObstaclePositions[17][4] = new Vector3(138,21,0);
 		v3ObstaclePositions[17][5] = new Vector3(162,12,0);
-		iObstacleOrder[17][6] = 5;
+		iObstacleOrder[17][6] = (int)Obstacles.Helicopter;
 		v3ObstaclePositions[17][6] = new Vector3(-63.3f,39,0);
 		v3ObstacleRotations[17][6] = new Vector3(0,0,0);
 
 		for(int i = 7; i < 20; i++){
-			iObstacleOrder[17][i] = 5;
+			iObstacleOrder[17][i] = (int)Obstacles.Helicopter;
 			// Thirteen entries are placed 11 apart from x = 45, so the last one, i = 19, lands at
 			// 45 + 12*11 = 177.
 			v3ObstaclePositions[17][i] = new Vector3(45 + (i-7)*11,0,0);
 			v3ObstacleRotations[17][i] = new Vector3(0,0,0);
 		}
 
-		iObstacleOrder[17][20] = 7;
+		iObstacleOrder[17][20] = (int)Obstacles.MidRamp;
 		v3ObstaclePositions[17][20] = new Vector3(6.1f,-38.1f,0);
 		v3ObstacleRotations[17][20] = new Vector3(0,0,-35);
 
-		iObstacleOrder[17][21] = 11;
+		iObstacleOrder[17][21] = (int)Obstacles.MidRamp_Straight;
 		v3ObstaclePositions[17][21] = new Vector3(-70,-27,0);
 		v3ObstacleRotations[17][21] = new Vector3(0,0,0);
 
-		iObstacleOrder[17][22] = iObstacleOrder[17][23] = iObstacleOrder[17][24] = 8;
+		iObstacleOrder[17][22] = iObstacleOrder[17][23] = iObstacleOrder[17][24] = (int)Obstacles.Star;
 		v3ObstaclePositions[17][22] = new Vector3(-3,30,0);
 		v3ObstaclePositions[17][23] = new Vector3(78,38,0);
 		v3ObstaclePositions[17][24] = new Vector3(149,40,0);
@@ -691,7 +692,7 @@ public class LevelData : MonoBehaviour
 		v3ObstacleRotations[17][24] = new Vector3(0,Random.Range(0,179),0);
 
 		for(int i = 0; i < 18; i++){
-			iObstacleOrder[18][i] = 10;
+			iObstacleOrder[18][i] = (int)Obstacles.BrickWallSet;
 			v3ObstacleRotations[18][i] = new Vector3(0,0,0);
 			if(i < 3){
 				v3ObstaclePositions[18][i] = new Vector3(22,i*2,0);
@@ -707,13 +708,13 @@ public class LevelData : MonoBehaviour
 				v3ObstaclePositions[18][i] = new Vector3(72,(i-15)*2,0);
 			}
 		}
-		iObstacleOrder[18][18] = iObstacleOrder[18][19] = 2;
+		iObstacleOrder[18][18] = iObstacleOrder[18][19] = (int)Obstacles.FireRing;
 		v3ObstaclePositions[18][18] = new Vector3(-70,45,0);
 		v3ObstacleRotations[18][18] = new Vector3(0,0,-29);
 		v3ObstaclePositions[18][19] = new Vector3(-41,29,0);
 		v3ObstacleRotations[18][19] = new Vector3(0,0,-37);
 
-		iObstacleOrder[18][20] = iObstacleOrder[18][21] = iObstacleOrder[18][22] = 6;
+		iObstacleOrder[18][20] = iObstacleOrder[18][21] = iObstacleOrder[18][22] = (int)Obstacles.Chopper;
 		v3ObstaclePositions[18][20] = new Vector3(-75,2,0);
 		v3ObstacleRotations[18][20] = new Vector3(0,0,0);
 		v3ObstaclePositions[18][21] = new Vector3(-60,12,0);
@@ -722,28 +723,28 @@ public class LevelData : MonoBehaviour
 		v3ObstacleRotations[18][22] = new Vector3(0,0,0);
 
 		for(int i = 23; i < 30; i++){
-			iObstacleOrder[18][i] = 6;
+			iObstacleOrder[18][i] = (int)Obstacles.Chopper;
 			v3ObstacleRotations[18][i] = new Vector3(0,0,0);
 			// This is a rising stair, each step 10 further along and 5 higher. Step i = 29 reaches
 			// (190, 30).
 			v3ObstaclePositions[18][i] = new Vector3(130 + (i-23)*10,(i-23)*5,3.8f);
 		}
 
-		iObstacleOrder[18][30] = 14;
-		iObstacleOrder[18][31] = 15;
+		iObstacleOrder[18][30] = (int)Obstacles.NormalRampL_End;
+		iObstacleOrder[18][31] = (int)Obstacles.NormalRampS_Start;
 		v3ObstaclePositions[18][30] = new Vector3(-12,-2.7f,0);
 		v3ObstacleRotations[18][30] = new Vector3(0,0,0);
 		v3ObstaclePositions[18][31] = new Vector3(120,0,0);
 		v3ObstacleRotations[18][31] = new Vector3(0,0,0);
 
-		iObstacleOrder[18][32] = iObstacleOrder[18][33] = iObstacleOrder[18][34] = iObstacleOrder[18][35] = 11;
+		iObstacleOrder[18][32] = iObstacleOrder[18][33] = iObstacleOrder[18][34] = iObstacleOrder[18][35] = (int)Obstacles.MidRamp_Straight;
 		v3ObstacleRotations[18][32] = v3ObstacleRotations[18][33] = v3ObstacleRotations[18][34] = v3ObstacleRotations[18][35] = new Vector3(0,0,0);
 		v3ObstaclePositions[18][32] = new Vector3(-85,-46,0);
 		v3ObstaclePositions[18][33] = new Vector3(250,-46,0);
 		v3ObstaclePositions[18][34] = new Vector3(298.8f,-46,0);
 		v3ObstaclePositions[18][35] = new Vector3(347.5f,-46,0);
 
-		iObstacleOrder[18][36] = iObstacleOrder[18][37] = iObstacleOrder[18][38] = 8;
+		iObstacleOrder[18][36] = iObstacleOrder[18][37] = iObstacleOrder[18][38] = (int)Obstacles.Star;
 		v3ObstaclePositions[18][36] = new Vector3(-52,37,0);
 		v3ObstaclePositions[18][37] = new Vector3(132,23,0);
 		v3ObstaclePositions[18][38] = new Vector3(235,45.5f,0);
@@ -751,16 +752,16 @@ public class LevelData : MonoBehaviour
 		v3ObstacleRotations[18][37] = new Vector3(0,Random.Range(0,179),0);
 		v3ObstacleRotations[18][38] = new Vector3(0,Random.Range(0,179),0);
 
-		iObstacleOrder[19][0] = iObstacleOrder[19][1] = 1;
+		iObstacleOrder[19][0] = iObstacleOrder[19][1] = (int)Obstacles.Car;
 		v3ObstacleRotations[19][0] = v3ObstacleRotations[19][1] = new Vector3(0,270,0);
 		v3ObstaclePositions[19][0] = new Vector3(-65.5f,0,0);
 		v3ObstaclePositions[19][1] = new Vector3(-61,0,0);
-		iObstacleOrder[19][2] = 2;
+		iObstacleOrder[19][2] = (int)Obstacles.FireRing;
 		v3ObstaclePositions[19][2] = new Vector3(73,15,0);
 		v3ObstacleRotations[19][2] = new Vector3(0,0,0);
 
 		for(int i = 3; i < 12; i++){
-			iObstacleOrder[19][i] = 10;
+			iObstacleOrder[19][i] = (int)Obstacles.BrickWallSet;
 			v3ObstacleRotations[19][i] = new Vector3(0,0,0);
 			if(i < 6){
 				v3ObstaclePositions[19][i] = new Vector3(-19,(i-3)*2,0);
@@ -772,12 +773,12 @@ public class LevelData : MonoBehaviour
 		}
 
 		for(int i = 12; i < 17; i++){
-			iObstacleOrder[19][i] = 5;
+			iObstacleOrder[19][i] = (int)Obstacles.Helicopter;
 			v3ObstacleRotations[19][i] = new Vector3(0,0,0);
 			v3ObstaclePositions[19][i] = new Vector3(48 + (i-12)*11.5f,0,0);
 		}
 
-		iObstacleOrder[19][17] = iObstacleOrder[19][18] = iObstacleOrder[19][19] = iObstacleOrder[19][20] = 6;
+		iObstacleOrder[19][17] = iObstacleOrder[19][18] = iObstacleOrder[19][19] = iObstacleOrder[19][20] = (int)Obstacles.Chopper;
 		v3ObstaclePositions[19][17] = new Vector3(218,23,3);
 		v3ObstacleRotations[19][17] = new Vector3(0,0,0);
 		v3ObstaclePositions[19][18] = new Vector3(235,27,3);
@@ -787,29 +788,29 @@ public class LevelData : MonoBehaviour
 		v3ObstaclePositions[19][20] = new Vector3(269,34,3);
 		v3ObstacleRotations[19][20] = new Vector3(0,0,0);
 
-		iObstacleOrder[19][21] = 7;
+		iObstacleOrder[19][21] = (int)Obstacles.MidRamp;
 		v3ObstaclePositions[19][21] = new Vector3(203,-38,0);
 		v3ObstacleRotations[19][21] = new Vector3(0,0,0);
 
-		iObstacleOrder[19][22] = 14;
+		iObstacleOrder[19][22] = (int)Obstacles.NormalRampL_End;
 		v3ObstaclePositions[19][22] = new Vector3(-42,-1,0);
 		v3ObstacleRotations[19][22] = new Vector3(0,0,0);
 
-		iObstacleOrder[19][23] = 13;
+		iObstacleOrder[19][23] = (int)Obstacles.NormalRampL_Start;
 		v3ObstaclePositions[19][23] = new Vector3(23,-0.84f,0);
 		v3ObstacleRotations[19][23] = new Vector3(0,0,0);
 
-		iObstacleOrder[19][24] = iObstacleOrder[19][25] = 11;
+		iObstacleOrder[19][24] = iObstacleOrder[19][25] = (int)Obstacles.MidRamp_Straight;
 		v3ObstaclePositions[19][24] = new Vector3(328,-3,0);
 		v3ObstacleRotations[19][25] = new Vector3(0,0,0);
 		v3ObstacleRotations[19][24] = new Vector3(0,0,0);
 		v3ObstaclePositions[19][25] = new Vector3(376.5f,-3,0);
 
-		iObstacleOrder[19][26] = 12;
+		iObstacleOrder[19][26] = (int)Obstacles.RampRing;
 		v3ObstaclePositions[19][26] = new Vector3(-74.9f,24,0);
 		v3ObstacleRotations[19][26] = new Vector3(0,0,-5);
 
-		iObstacleOrder[19][27] = iObstacleOrder[19][28] = iObstacleOrder[19][29] = 8;
+		iObstacleOrder[19][27] = iObstacleOrder[19][28] = iObstacleOrder[19][29] = (int)Obstacles.Star;
 		v3ObstaclePositions[19][27] = new Vector3(-63,10.85f,0);
 		v3ObstaclePositions[19][28] = new Vector3(97,18,0);
 		v3ObstaclePositions[19][29] = new Vector3(256,87,0);
@@ -828,7 +829,7 @@ public class LevelData : MonoBehaviour
 		for(int i = 0; i < iObstacleOrder[level].Length; i++){
 			int iType = iObstacleOrder[level][i];
 			// The slot used is the count of objects of this type already placed, so a level with
-			// three type-8 entries takes pool slots 0, 1 and 2. Each type's pool, sized by
+			// three Star entries takes pool slots 0, 1 and 2. Each type's pool, sized by
 			// iObstaclesCount, must hold at least as many objects as any one level uses of that
 			// type, or this index runs past the end.
 			goObstacles[iType][iActiveObstacleCount[iType]].transform.position = v3ObstaclePositions[level][i];
@@ -861,10 +862,10 @@ public class LevelData : MonoBehaviour
 		finishBarrel.SetActive(false);
 		finishBarrel.SetActive(true);
 
-		for(int i = 0; i < goObstacles[7].Length; i++){
-			// Child 0 of every type-7 pool object is turned back on, including objects not used by
+		for(int i = 0; i < goObstacles[(int)Obstacles.MidRamp].Length; i++){
+			// Child 0 of every MidRamp pool object is turned back on, including objects not used by
 			// this level, so any child hidden in an earlier attempt reappears.
-			goObstacles[7][i].transform.GetChild(0).gameObject.SetActive(true);
+			goObstacles[(int)Obstacles.MidRamp][i].transform.GetChild(0).gameObject.SetActive(true);
 		}
 
 		CameraLust.bReady = false;
