@@ -22,7 +22,6 @@ public class CameraLust : MonoBehaviour
 
 	public void SetPath( int level, Vector3 start )
 	{
-		bReady = false;
 		Motorcycle_Controller.isReady = false;
 		v3From = tFinishPoint.position;
 		v3To = start;
